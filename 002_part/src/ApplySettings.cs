@@ -1,0 +1,29 @@
+using UnityEngine;
+using System.Timers;
+using UnityScript.Lang;
+using System;
+
+[System.Serializable]
+public class ApplySettings : MonoBehaviour{
+	public virtual void Start(){
+		int TextureQ=PlayerPrefs.GetInt("cTexureQuality");
+		int Quality=PlayerPrefs.GetInt("cQuality");
+		int g_Sensitivity=PlayerPrefs.GetInt("cSensitivity");
+		// The sensitivity default is decided from the texture quality value, not from the stored
+		// sensitivity.
+		if (((TextureQ<=0.0) || (TextureQ>=11.0))) {
+			g_Sensitivity=3;
+			PlayerPrefs.SetInt("cSensitivity",3);
+		}
+		// Valid texture quality is 1 or 2; anything else becomes 2, which is then used as
+		// masterTextureLimit.
+		if (((TextureQ<=0.0) || (TextureQ>=3.0))) {
+			TextureQ=2;
+			PlayerPrefs.SetInt("cTexureQuality",TextureQ);
+		}
+		if (((Quality<=0.0) || (TextureQ>=11.0))) {
+			PlayerPrefs.SetInt("cQuality",5);
+		}
+		QualitySettings.masterTextureLimit=TextureQ;
+	}
+}

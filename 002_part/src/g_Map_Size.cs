@@ -1,0 +1,25 @@
+using UnityEngine;
+using System.Collections;
+
+public class g_Map_Size : MonoBehaviour {
+	
+	public GameObject Wall;
+	
+	void Start () {
+	}
+	
+	IEnumerator OnMouseUp () {
+		Wall.audio.Play();
+
+		// The label text is the only stored state; any other text matches neither branch and is
+		// left unchanged.
+		if (((TextMesh)GetComponent (typeof(TextMesh))).text == "Map - Large")
+			((TextMesh)GetComponent(typeof(TextMesh))).text = "Map - Small";
+		else if (((TextMesh)GetComponent (typeof(TextMesh))).text == "Map - Small")
+			((TextMesh)GetComponent(typeof(TextMesh))).text = "Map - Large";
+		
+		renderer.material.color = Color.red;		
+		yield return new WaitForSeconds(0.3f);
+		renderer.material.color = Color.white;
+	}
+}
