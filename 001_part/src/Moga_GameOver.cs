@@ -51,8 +51,8 @@ public class Moga_GameOver : MonoBehaviour
 				MainMenuSRV.SendMessage("OnMouseUp");
 			}
 		}
-		//SurvivalMode
-		else if(guiTexture.texture == SurvivalTexure[3])
+		//TimeAttackMode: frame 3 is its Highscores button
+		else if(guiTexture.texture == TimeAttackTexure[3])
 		{
 			HighScores.SendMessage("OnMouseUp");
 		}

@@ -71,7 +71,7 @@ public class Moga_Shop : MonoBehaviour {
 	
 	/// <summary>
 	/// Reads the stick again instead of taking it as a parameter. Up (+1) walks 0→2→4→3→1→0, and
-	/// each frame has its own down target.
+	/// down (-1) walks it in reverse.
 	/// </summary>
 	void SelectTimeAttack()
 	{  
@@ -95,7 +95,7 @@ public class Moga_Shop : MonoBehaviour {
 			}
 			else 
 			{
-				ShopUI.guiTexture.texture=ShopTexure[4];	
+				ShopUI.guiTexture.texture=ShopTexure[3];	
 			}
 		}
 		

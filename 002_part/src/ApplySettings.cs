@@ -9,9 +9,7 @@ public class ApplySettings : MonoBehaviour{
 		int TextureQ=PlayerPrefs.GetInt("cTexureQuality");
 		int Quality=PlayerPrefs.GetInt("cQuality");
 		int g_Sensitivity=PlayerPrefs.GetInt("cSensitivity");
-		// The sensitivity default is decided from the texture quality value, not from the stored
-		// sensitivity.
-		if (((TextureQ<=0.0) || (TextureQ>=11.0))) {
+		if (((g_Sensitivity<=0.0) || (g_Sensitivity>=11.0))) {
 			g_Sensitivity=3;
 			PlayerPrefs.SetInt("cSensitivity",3);
 		}
@@ -21,7 +19,7 @@ public class ApplySettings : MonoBehaviour{
 			TextureQ=2;
 			PlayerPrefs.SetInt("cTexureQuality",TextureQ);
 		}
-		if (((Quality<=0.0) || (TextureQ>=11.0))) {
+		if (((Quality<=0.0) || (Quality>=11.0))) {
 			PlayerPrefs.SetInt("cQuality",5);
 		}
 		QualitySettings.masterTextureLimit=TextureQ;

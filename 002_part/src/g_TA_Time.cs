@@ -11,8 +11,8 @@ public class g_TA_Time : MonoBehaviour {
 	IEnumerator OnMouseUp () {
 		Wall.audio.Play();
 		
-		// Cycles 3, 5, 7, 9, then back to 3 minutes. The value is kept only in the label and is
-		// not saved.
+		// Cycles 3, 5, 7, 9, then back to 3 minutes. The label shows the value and
+		// cGameData.cTimeAttackTime keeps it in seconds for the countdown; it is not saved.
 		if (((TextMesh)GetComponent (typeof(TextMesh))).text == "Time - 3 min")
 			((TextMesh)GetComponent(typeof(TextMesh))).text = "Time - 5 min";
 		else if (((TextMesh)GetComponent(typeof(TextMesh))).text == "Time - 5 min")
@@ -21,6 +21,7 @@ public class g_TA_Time : MonoBehaviour {
 			((TextMesh)GetComponent(typeof(TextMesh))).text = "Time - 9 min";
 		else if (((TextMesh)GetComponent(typeof(TextMesh))).text == "Time - 9 min")
 			((TextMesh)GetComponent(typeof(TextMesh))).text = "Time - 3 min";
+		cGameData.cTimeAttackTime = int.Parse(((TextMesh)GetComponent(typeof(TextMesh))).text.Split(' ')[2]) * 60;
 		
 		renderer.material.color = Color.red;		
 		yield return new WaitForSeconds(0.3f);
