@@ -71,7 +71,7 @@ namespace UnityEngine
 
 	public class Material { public Color color = Color.white; }
 	public class Renderer : Component { public Material material = new Material(); }
-	public class AudioSource : Component { public int plays; public void Play() { plays++; } }
+	public class AudioSource : Component { public void Play() { } }
 
 	public enum PlayMode { StopSameLayer, StopAll }
 	public class Animation : Component
@@ -112,7 +112,7 @@ namespace UnityEngine
 	}
 
 	public static class Screen { public static int width = 800, height = 480; }
-	public static class Time { public static float deltaTime = 0.02f, time; }
+	public static class Time { public static float deltaTime = 0.02f; }
 	public static class QualitySettings { public static int masterTextureLimit; }
 
 	public static class Random
@@ -150,7 +150,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None, JoystickButton0, JoystickButton1, JoystickButton2, JoystickButton3, JoystickButton4, JoystickButton5,
+		JoystickButton0, JoystickButton1, JoystickButton2, JoystickButton3, JoystickButton4, JoystickButton5,
 		JoystickButton6, JoystickButton7, JoystickButton8, JoystickButton9, JoystickButton10, JoystickButton11
 	}
 

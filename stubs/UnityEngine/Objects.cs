@@ -131,9 +131,7 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
 	}
 
-	public class Behaviour : Component { }
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 		internal bool awoken, started;
 		public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
@@ -204,7 +202,6 @@ namespace UnityEngine
 			GUI.Clear();
 			Application.Clear();
 			Time.deltaTime = 0.02f;
-			Time.time = 0;
 			Random.generator = new System.Random(1);
 			levelToLoad = -1;
 		}
@@ -214,10 +211,12 @@ namespace UnityEngine
 			foreach (GameObject g in Live()) Wake(g);
 			foreach (MonoBehaviour b in Scripts())
 				if (!b.started) { b.started = true; Call(b, "Start", null, false); }
-			foreach (string phase in new[] { "Update", "FixedUpdate" })
-				foreach (MonoBehaviour b in Scripts()) Call(b, phase, null, false);
-			GUI.drawn.Clear();
-			foreach (MonoBehaviour b in Scripts()) Call(b, "OnGUI", null, false);
+			foreach (string phase in new[] { "Update", "FixedUpdate", "OnGUI" })
+			{
+				if (phase == "OnGUI") GUI.drawn.Clear();
+				foreach (MonoBehaviour b in Scripts())
+					if (b.gameObject.active && !b.destroyed) Call(b, phase, null, false);
+			}
 			GUILayout.pressed.Clear();
 			foreach (var r in routines.ToList())
 			{
@@ -229,7 +228,6 @@ namespace UnityEngine
 			foreach (Object o in toDestroy.ToList()) DestroyNow(o);
 			toDestroy.Clear();
 			objects.RemoveAll(g => g.destroyed);
-			Time.time += Time.deltaTime;
 			Input.EndFrame();
 			if (levelToLoad >= 0) { int level = levelToLoad; levelToLoad = -1; Load(level); }
 		}
