@@ -143,7 +143,7 @@ public static class Scenes
 		refs["ScoperObject"] = Panel("g_Scope", "scope");
 		Make("g_AmmoText", null, true, typeof(GUIText), typeof(AmmoCount));
 		Make("g_SkinsText", null, true, typeof(GUIText));
-		refs["TimeGUI"] = Make("g_TimeText", null, true, typeof(GUIText), typeof(g_CountDown));
+		refs["TimeGUI"] = Make("g_TimeText", null, false, typeof(GUIText), typeof(g_CountDown));
 		refs["ObjectiveUI"] = refs["GUI_Objectives"] = Panel("g_Objective", "texureHowTo", true, typeof(g_Objectives), typeof(btn_Objective), typeof(Moga_Objectives));
 
 		GameObject root = Make("root_GameOver");

@@ -27,8 +27,8 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public static implicit operator bool(Object o) { return o != null; }
 
-		public static void Destroy(Object o) { Engine.toDestroy.Add(o is Component c ? c.gameObject : o); }
-		public static void DontDestroyOnLoad(Object o) { Engine.kept.Add(o is Component c ? c.gameObject : (GameObject)o); }
+		public static void Destroy(Object o) { Engine.toDestroy.Add(o); }
+		public static void DontDestroyOnLoad(Object o) { Engine.kept.Add((GameObject)o); }
 
 		/// <summary>Clones an object with its scripts and children, as "name(Clone)".</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
