@@ -140,7 +140,7 @@ namespace UnityEngine
 		{
 			quit = true;
 			foreach (GameObject g in Engine.Live())
-				foreach (Component c in g.components.ToList()) Engine.Call(c, "OnApplicationQuit", null, false);
+				foreach (Component c in g.components.ToList()) Engine.Call(c, "OnApplicationQuit", null);
 		}
 		internal static void Clear() { loadedLevel = 0; loadedLevelName = ""; quit = false; openedURL = null; }
 	}

@@ -110,7 +110,7 @@ namespace UnityEngine
 			if (!active) return;
 			bool received = false;
 			foreach (Component c in components.ToArray())
-				received |= Engine.Call(c, methodName, value, true);
+				received |= Engine.Call(c, methodName, value);
 			if (!received) Console.Error.WriteLine("SendMessage " + methodName + " has no receiver! (" + name + ")");
 		}
 	}
@@ -119,10 +119,8 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
-		public AudioSource audio { get { return gameObject.audio; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 		public GUIText guiText { get { return gameObject.guiText; } }
@@ -134,7 +132,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Component
 	{
 		internal bool awoken, started;
-		public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
+		public void StartCoroutine(IEnumerator routine) { Engine.Resume(this, routine); }
 	}
 
 	public enum Space { World, Self }
@@ -210,12 +208,12 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in Live()) Wake(g);
 			foreach (MonoBehaviour b in Scripts())
-				if (!b.started) { b.started = true; Call(b, "Start", null, false); }
+				if (!b.started) { b.started = true; Call(b, "Start", null); }
 			foreach (string phase in new[] { "Update", "FixedUpdate", "OnGUI" })
 			{
 				if (phase == "OnGUI") GUI.drawn.Clear();
 				foreach (MonoBehaviour b in Scripts())
-					if (b.gameObject.active && !b.destroyed) Call(b, phase, null, false);
+					if (b.gameObject.active && !b.destroyed) Call(b, phase, null);
 			}
 			GUILayout.pressed.Clear();
 			foreach (var r in routines.ToList())
@@ -268,7 +266,7 @@ namespace UnityEngine
 		{
 			if (building || !g.active) return;
 			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList())
-				if (!b.awoken) { b.awoken = true; Call(b, "Awake", null, false); }
+				if (!b.awoken) { b.awoken = true; Call(b, "Awake", null); }
 			foreach (Transform child in g.transform) Wake(child.gameObject);
 		}
 
@@ -291,7 +289,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a script's method by name, public or not; one returning IEnumerator runs as a coroutine.</summary>
-		internal static bool Call(Component c, string methodName, object value, bool message)
+		internal static bool Call(Component c, string methodName, object value)
 		{
 			if (!methods.TryGetValue((c.GetType(), methodName), out MethodInfo[] found))
 				methods[(c.GetType(), methodName)] = found = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
@@ -307,7 +305,7 @@ namespace UnityEngine
 			try
 			{
 				object result = method.Invoke(c, args);
-				if (result is IEnumerator routine) StartCoroutine((MonoBehaviour)c, routine);
+				if (result is IEnumerator routine) Resume((MonoBehaviour)c, routine);
 			}
 			catch (TargetInvocationException e)
 			{
@@ -316,9 +314,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine) { Resume(owner, routine); }
-
-		static void Resume(MonoBehaviour owner, IEnumerator routine)
+		internal static void Resume(MonoBehaviour owner, IEnumerator routine)
 		{
 			try
 			{
