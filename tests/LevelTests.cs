@@ -27,10 +27,7 @@ public class LevelTests : Play
 		Start();
 		Go("btn_No", "t_PlayGame", "t_NewGame", "t_Survival", "wait:1");
 		Assert.Equal("texureHowToShield", Texture("g_Objective"));
-		Input.keys.Add(KeyCode.JoystickButton0);
-		Engine.Step();
-		Input.keys.Clear();
-		Go("wait:1");
+		Go("pad:A", "wait:1");
 		Assert.Equal("texureSRVL", Texture("g_Objective"));
 		Assert.False(Shown("g_TimeText"));
 	}
@@ -228,8 +225,7 @@ public class LevelTests : Play
 		TimeAttack();
 		GameObject deer = Get("deer(Clone)");
 		Vector3 start = deer.transform.position;
-		Get("mobile FPS").transform.position = new Vector3(-20, 0, 95);
-		Go("wait:1");
+		Go("walk:-20,95", "wait:1");
 		var control = deer.GetComponent<AnimalControl>();
 		Assert.Equal("running", control.AnimalState);
 		Assert.NotEqual("Path1", control.currentPath);

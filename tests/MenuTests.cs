@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -39,9 +38,9 @@ public class MenuTests : Play
 		Go("btn_No", "Exit");
 		Assert.True(Shown("g_QuitMenu"));
 		Assert.Equal(2, UnityAndroid.MobilecoreAndroid.Told.Count);
-		Go("msg:btn_QuitNo.PressNo");
+		Go("btn_QuitNo");
 		Assert.False(Shown("g_QuitMenu"));
-		Go("Exit", "msg:btn_QuitYes.PressYes");
+		Go("Exit", "btn_QuitYes");
 		Assert.True(Application.quit);
 		Assert.Contains("session ended", NerdFlurry.Told);
 	}
@@ -49,17 +48,8 @@ public class MenuTests : Play
 	[Fact]
 	public void J02_FlatMenu()
 	{
-		Engine.Clear();
-		string[] names = { "t_NewGame", "t_Survival", "t_TimeAttack", "t_Settings", "t_Back", "Difficulty", "Shadows", "MapSelection" };
-		var items = Array.ConvertAll(names, n => Scenes.Make(n, null, true, typeof(Renderer), typeof(MenuItem)));
-		foreach (GameObject item in items)
-		{
-			var m = item.GetComponent<MenuItem>();
-			m.NewGame = items[0]; m.Survival = items[1]; m.TimeAttack = items[2]; m.Settings = items[3];
-			m.Back = items[4]; m.Difficulty = items[5]; m.Shadows = items[6]; m.MapSelection = items[7];
-		}
-		for (int i = 1; i < items.Length; i++) items[i].SetActive(false);
-		items[3].SetActive(true);
+		Engine.SetLevel(0, Scenes.LevelNames[0], Scenes.FlatMenu);
+		Start();
 		Go("t_NewGame");
 		Assert.True(Shown("t_Survival") && Shown("t_TimeAttack") && Shown("t_Back") && !Shown("t_NewGame") && !Shown("t_Settings"));
 		Go("t_Survival");
@@ -70,7 +60,7 @@ public class MenuTests : Play
 		Assert.True(Shown("Difficulty") && Shown("Shadows") && !Shown("t_NewGame"));
 		Go("t_Back");
 		Assert.True(Shown("t_NewGame") && !Shown("Difficulty"));
-		items[4].SetActive(true);
+		Start();
 		Go("t_Back");
 		Assert.True(Application.quit);
 	}

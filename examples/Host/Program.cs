@@ -5,9 +5,11 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// Plays the engine's part: loads the main menu, then takes each argument as a step and prints what
-/// it changed. A step is an object to click, wait:S, moga:A|B|up|down, msg:Object.Method[:value],
-/// hit:Object (the hunter walks into it), gui:Label (a GUILayout button), drag:DX (a finger drag).
+/// Plays the engine's part: loads the main menu (the flat one when the first argument is flat), then
+/// takes each argument as a step and prints what it changed. A step is an object to click, wait:S,
+/// moga:A|B|up|down, pad:A|B|up|down (a joystick that is not a MOGA), msg:Object.Method[:value],
+/// hit:Object (the hunter walks into it), walk:X,Z (the hunter goes there), gui:Label (a GUILayout
+/// button), drag:DX (a finger drag).
 /// </summary>
 public static class Program
 {
@@ -17,8 +19,15 @@ public static class Program
 	{
 		Engine.Clear();
 		Scenes.Register();
+		if (args.FirstOrDefault() == "flat")
+		{
+			Engine.SetLevel(0, Scenes.LevelNames[0], Scenes.FlatMenu);
+			args = args.Skip(1).ToArray();
+		}
+		if (args.Any(a => a.StartsWith("pad:"))) Input.joystickNames = new[] { "Gamepad" };
 		Engine.Load(0);
-		Engine.Step();
+		// Steps are half a second apart, the first too, so the menu's controller delay has passed.
+		Engine.Run(0.5f);
 		Report("start");
 		foreach (string arg in args)
 		{
@@ -43,6 +52,13 @@ public static class Program
 				MogaInput.pressed.Clear();
 				MogaInput.stick.Clear();
 				break;
+			case "pad":
+				if (parts[1] == "A" || parts[1] == "B") Input.keys.Add(parts[1] == "A" ? KeyCode.JoystickButton0 : KeyCode.JoystickButton1);
+				else Input.axes["Vertical"] = parts[1] == "up" ? 1 : -1;
+				Engine.Step();
+				Input.keys.Clear();
+				Input.axes.Clear();
+				break;
 			case "msg":
 				int dot = parts[1].LastIndexOf('.');
 				string[] call = parts[1].Substring(dot + 1).Split(':', 2);
@@ -55,6 +71,10 @@ public static class Program
 				var hit = new ControllerColliderHit { gameObject = GameObject.Find(parts[1]) };
 				if (hit.gameObject == null) Console.WriteLine("  no active object " + parts[1]);
 				else GameObject.Find("mobile FPS").SendMessage("OnControllerColliderHit", hit);
+				break;
+			case "walk":
+				float[] xz = Array.ConvertAll(parts[1].Split(','), n => float.Parse(n, CultureInfo.InvariantCulture));
+				GameObject.Find("mobile FPS").transform.position = new Vector3(xz[0], 0, xz[1]);
 				break;
 			case "gui":
 				GUILayout.pressed.Add(parts[1]);
@@ -91,13 +111,15 @@ public static class Program
 			string key = g.name;
 			for (int n = 2; now.ContainsKey(key); n++) key = g.name + " #" + n;
 			var animal = g.GetComponent<AnimalControl>();
-			if (g.name.StartsWith("Layer")) now[key] = "shown";
+			if (g.name.StartsWith("Layer") || g.name.StartsWith("pwr_") || g.name == "g_QuitMenu") now[key] = "shown";
 			else if (g.guiTexture != null) now[key] = "shown [" + g.guiTexture.texture?.name + "]";
-			else if (g.GetComponent<TextMesh>() != null) now[key] = "\"" + g.GetComponent<TextMesh>().text + "\"";
+			else if (g.GetComponent<TextMesh>() != null)
+				now[key] = "\"" + g.GetComponent<TextMesh>().text + "\"" + (g.renderer.material.color == Color.red ? " (red)" : "");
 			else if (g.guiText != null) now[key] = "\"" + g.guiText.text.Replace("\n", ", ") + "\"";
 			else if (animal != null) now[key] = animal.AnimalState + " at " + g.transform.position;
 			else if (g.GetComponent<ModelSpin>() != null) now[key] = "rotation " + g.transform.rotation;
 		}
+		now["unlimited bullets"] = Engine.Live().Any(g => g.GetComponent<GUIControler>()?.PowerBullets == true) ? "on" : null;
 		foreach (var pref in PlayerPrefs.prefs) now["pref " + pref.Key] = pref.Value.ToString();
 		now["on screen"] = string.Join(" | ", GUI.drawn.Where(t => !t.StartsWith("Shoot") && t != "fill"));
 		now["url opened"] = Application.openedURL;

@@ -110,6 +110,7 @@ public static class Scenes
 		GameObject quit = refs["QuitMenu"] = refs["ExitUI"] = Make("g_QuitMenu", null, false);
 		refs["ExitUI_BTN_YES"] = Make("btn_QuitYes", quit, true, typeof(g_QuitMenu));
 		refs["ExitUI_BTN_NO"] = Make("btn_QuitNo", quit, true, typeof(g_QuitMenu));
+		refs["ExitUI_BTN_YES"].GetComponent<g_QuitMenu>().isYes = true;
 
 		GameObject signIn = refs["ServicesGUI"] = refs["HighScoresUI"] = Panel("g_SignIn", "GooglePlay", true);
 		refs["HighScoresUI_BTN_YES"] = Make("btn_Yes", signIn, true, typeof(btn_SignIn));
@@ -127,6 +128,20 @@ public static class Scenes
 		var moga = Make("MainMenuMoga", null, true, typeof(MainMenuMoga)).GetComponent<MainMenuMoga>();
 		moga.TimeAttackTexure = Texs("txGeneral", "txBack", "txCanyon", "txForest", "txHighscores", "txLake", "txRock");
 		moga.TimeAttackLargeTexure = Texs("txGeneral", "txBack", "txHighscores", "txSavanna", "txRiver");
+		Inspector(refs);
+	}
+
+	/// <summary>Level 0 as the flat menu (MenuItem): New Game, Settings and Back shown, the rest hidden.</summary>
+	public static void FlatMenu()
+	{
+		var refs = new Dictionary<string, GameObject>();
+		string[] names = { "t_NewGame", "t_Settings", "t_Back", "t_Survival", "t_TimeAttack", "Difficulty", "Shadows", "MapSelection" };
+		string[] texts = { "New Game", "Settings", "Back", "Survival", "Time Attack", "Difficulty", "Shadows", "Select Map" };
+		for (int i = 0; i < names.Length; i++)
+		{
+			GameObject item = refs[names[i].Replace("t_", "")] = Item(names[i], null, texts[i], typeof(MenuItem));
+			item.SetActive(i < 3);
+		}
 		Inspector(refs);
 	}
 
