@@ -48,7 +48,7 @@ public class MenuTests : Play
 	[Fact]
 	public void J02_FlatMenu()
 	{
-		Engine.SetLevel(0, Scenes.LevelNames[0], Scenes.FlatMenu);
+		Scenes.Register(flat: true);
 		Start();
 		Go("t_NewGame");
 		Assert.True(Shown("t_Survival") && Shown("t_TimeAttack") && Shown("t_Back") && !Shown("t_NewGame") && !Shown("t_Settings"));

@@ -18,12 +18,9 @@ public static class Program
 	public static void Main(string[] args)
 	{
 		Engine.Clear();
-		Scenes.Register();
-		if (args.FirstOrDefault() == "flat")
-		{
-			Engine.SetLevel(0, Scenes.LevelNames[0], Scenes.FlatMenu);
-			args = args.Skip(1).ToArray();
-		}
+		bool flat = args.FirstOrDefault() == "flat";
+		Scenes.Register(flat);
+		if (flat) args = args.Skip(1).ToArray();
 		if (args.Any(a => a.StartsWith("pad:"))) Input.joystickNames = new[] { "Gamepad" };
 		Engine.Load(0);
 		// Steps are half a second apart, the first too, so the menu's controller delay has passed.

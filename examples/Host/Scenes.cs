@@ -11,10 +11,10 @@ using UnityEngine;
 public static class Scenes
 {
 	static readonly Dictionary<string, Texture2D> textures = new Dictionary<string, Texture2D>();
-	public static readonly string[] LevelNames = { "MainMenu", "lake", "rocky", "forest", "canyon", "savanna", "river" };
+	static readonly string[] LevelNames = { "MainMenu", "lake", "rocky", "forest", "canyon", "savanna", "river" };
 
 	/// <summary>One blank texture per name, so scripts that compare textures see the same one.</summary>
-	public static Texture2D Tex(string name)
+	static Texture2D Tex(string name)
 	{
 		if (!textures.ContainsKey(name)) textures[name] = new Texture2D(1, 1) { name = name };
 		return textures[name];
@@ -22,7 +22,7 @@ public static class Scenes
 
 	static Texture2D[] Texs(params string[] names) { return names.Select(Tex).ToArray(); }
 
-	public static GameObject Make(string name, GameObject parent = null, bool active = true, params Type[] parts)
+	static GameObject Make(string name, GameObject parent = null, bool active = true, params Type[] parts)
 	{
 		var g = new GameObject(name);
 		g.transform.parent = parent?.transform;
@@ -67,14 +67,15 @@ public static class Scenes
 				}
 	}
 
-	public static void Register()
+	/// <summary>Level 0 is the layered main menu, or the flat one.</summary>
+	public static void Register(bool flat = false)
 	{
-		Engine.SetLevel(0, LevelNames[0], Menu);
+		Engine.SetLevel(0, LevelNames[0], flat ? FlatMenu : Menu);
 		for (int level = 1; level < LevelNames.Length; level++) Engine.SetLevel(level, LevelNames[level], Level);
 	}
 
 	/// <summary>Level 0: the layered main menu.</summary>
-	public static void Menu()
+	static void Menu()
 	{
 		var refs = new Dictionary<string, GameObject>();
 		GameObject wall = Make("Menu Wall", null, true, typeof(AudioSource), typeof(ShowAds));
@@ -132,7 +133,7 @@ public static class Scenes
 	}
 
 	/// <summary>Level 0 as the flat menu (MenuItem): New Game, Settings and Back shown, the rest hidden.</summary>
-	public static void FlatMenu()
+	static void FlatMenu()
 	{
 		var refs = new Dictionary<string, GameObject>();
 		string[] names = { "t_NewGame", "t_Settings", "t_Back", "t_Survival", "t_TimeAttack", "Difficulty", "Shadows", "MapSelection" };
@@ -146,7 +147,7 @@ public static class Scenes
 	}
 
 	/// <summary>Levels 1-6: a hunting level.</summary>
-	public static void Level()
+	static void Level()
 	{
 		var refs = new Dictionary<string, GameObject>();
 		GameObject hunter = refs["MobileController"] = refs["ControlerMobile"] = refs["Mobile_Controller"] =
