@@ -65,7 +65,7 @@ public class LevelTests : Play
 		Survival("msg:g_GameOver.GameOverTitleScreen");
 		Assert.Equal("texureSRVL", Texture("g_GameOver"));
 		Assert.Equal("Shots: 0\nKills: 0\nSkins: 0\nAccuracy: 0%\nLongest kill: 0", Text("g_StaticsText"));
-		Assert.Equal((1, 2, 0), (PlayerPrefs.GetInt("CurentScene"), PlayerPrefs.GetInt("AmmoCount"), PlayerPrefs.GetInt("SkinsCount")));
+		Assert.Equal((1, 8, 0), (PlayerPrefs.GetInt("CurentScene"), PlayerPrefs.GetInt("AmmoCount"), PlayerPrefs.GetInt("SkinsCount")));
 		Go("btn_MainMenu", "wait:1");
 		Assert.Equal(0, Application.loadedLevel);
 	}
@@ -169,8 +169,10 @@ public class LevelTests : Play
 	{
 		Survival();
 		Ammo_Pickup.SKINS = 30;
+		(Screen.width, Screen.height) = (1280, 720);
 		Go("btn_InGameMenu", "btn_Travel", "btn_Lake");
 		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal(60, Get("btn_Forest").GetComponent<g_MapSelect_srv>().CountDownStyle.fontSize);
 		Go("btn_Forest");
 		Assert.Contains("Insufficient Skins!", GUI.drawn);
 		Go("btn_RockyM", "wait:1");

@@ -72,7 +72,7 @@ public class MenuTests : Play
 		Go("btn_No", "t_PlayGame", "t_NewGame", "t_Survival");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(("Survival", "New", 8, 0), (cGameData.cCurentMode, cGameData.cSurvivalMode, cGameData.cAmmoCount, cGameData.cSkinsCount));
-		Assert.Equal(1, PlayerPrefs.GetInt("CurentScene"));
+		Assert.Equal((1, 8), (PlayerPrefs.GetInt("CurentScene"), PlayerPrefs.GetInt("AmmoCount")));
 	}
 
 	[Fact]

@@ -20,6 +20,7 @@ public abstract class Play
 		cGameData.cSurvivalMode = "New";
 		cGameData.cTimeAttackTime = 180;
 		Ammo_Pickup.SKINS = 0;
+		(Screen.width, Screen.height) = (800, 480);
 		Scenes.Register();
 	}
 

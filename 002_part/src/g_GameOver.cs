@@ -60,13 +60,12 @@ public class g_GameOver : MonoBehaviour
     //Reset the data for a new survival run. Moved to a function to keep things clean. 
     public void SetDataNewSurvival()
     { 
-        // The in-memory ammo is 8 while the saved value is 2; the two are not kept equal.
         cGameData.cCurentScene = 1;
         cGameData.cAmmoCount = 8;
         cGameData.cSkinsCount = 0;
             
         PlayerPrefs.SetInt("CurentScene", cGameData.cCurentScene);
-        PlayerPrefs.SetInt("AmmoCount", 2);
+        PlayerPrefs.SetInt("AmmoCount", 8);
         PlayerPrefs.SetInt("SkinsCount", 0);
         cGameData.cSurvivalMode = "New";        
     }

@@ -58,7 +58,7 @@ public class g_MapSelect_srv : MonoBehaviour
 
         if (Screen.width > 480 && Screen.height > 320)
         {
-            ratiox = Screen.height / 480 * 0.2f;
+            ratiox = Screen.width / 480 * 0.2f;
             ratioy = Screen.height / 320 * 0.2f;           
             CountDownStyle.fontSize = (int)(40 + (50 * ratiox));
         }

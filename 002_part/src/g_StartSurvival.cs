@@ -26,9 +26,7 @@ public class g_StartSurvival : MonoBehaviour {
 		//Save Init Data
 		
 		PlayerPrefs.SetInt("CurentScene", cGameData.cCurentScene);
-		// Saved ammo is 2 while the in-memory count is 8, so a later read from PlayerPrefs gives a
-		// different value.
-		PlayerPrefs.SetInt("AmmoCount", 2);
+		PlayerPrefs.SetInt("AmmoCount", 8);
 		PlayerPrefs.SetInt("SkinsCount", 0);
 		
 		cGameData.cCurentMode = "Survival";
