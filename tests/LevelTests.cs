@@ -235,6 +235,23 @@ public class LevelTests : Play
 	}
 
 	[Fact]
+	public void J18_AnimalWithNoPathNearTurnsToTheHunterAndOneWithTwoPathsFlees()
+	{
+		TimeAttack();
+		GameObject rabbit = Get("rabbit(Clone)");
+		rabbit.GetComponent<AnimalControl>().PathName = new GameObject[0];
+		rabbit.transform.position = new Vector3(0, 0, 300);
+		Go("walk:0,265", "wait:1");
+		Assert.Equal("running", rabbit.GetComponent<AnimalControl>().AnimalState);
+		Assert.True(rabbit.transform.rotation != Quaternion.identity);
+		var deer = Get("deer(Clone)").GetComponent<AnimalControl>();
+		deer.PathName = new[] { Get("Path1"), Get("Path2") };
+		Go("walk:-20,95", "wait:1");
+		Assert.Equal("running", deer.AnimalState);
+		Assert.Contains(deer.currentPath, new[] { "Path1", "Path2" });
+	}
+
+	[Fact]
 	public void J18_DeadAnimalGoesAfter45SecondsAndIsReplaced()
 	{
 		Survival("msg:deer(Clone).BulletHit:1");

@@ -186,7 +186,8 @@ public class MenuTests : Play
 	public void J11_StickAndButtonsDriveTheMenu()
 	{
 		Start();
-		Go("btn_No", "moga:down");
+		Go("btn_No", "t_PlayGame", "moga:A", "moga:B", "moga:A", "moga:down");
+		Assert.Equal("", Errors.ToString());
 		Assert.Equal(Color.red, Get("t_PlayGame").renderer.material.color);
 		Go("moga:up");
 		Assert.Equal(Color.red, Get("t_Settings").renderer.material.color);

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -7,8 +9,12 @@ using Xunit;
 /// <summary>Each test starts the game afresh at the main menu, as the host does, and plays steps.</summary>
 public abstract class Play
 {
+	/// <summary>What the engine wrote on stderr during the test: messages with no receiver, and exceptions.</summary>
+	protected static StringWriter Errors;
+
 	protected Play()
 	{
+		Console.SetError(Errors = new StringWriter());
 		Engine.Clear();
 		MogaInput.Clear();
 		NerdFlurry.Told.Clear();

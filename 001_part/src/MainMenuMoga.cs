@@ -165,6 +165,7 @@ public class MainMenuMoga : MonoBehaviour
 	
 	private void CallHighlighedItem()
 	{
+		setActiveLayer();
 		if(Childs[1].transform.renderer.material.color == Color.red)
 		{
 			Childs[1].SendMessage("OnMouseUp");
@@ -173,7 +174,7 @@ public class MainMenuMoga : MonoBehaviour
 		{
 			Childs[0].SendMessage("OnMouseUp");
 		}
-		else if(Childs[2].transform.renderer.material.color == Color.red)
+		else if((Layer1.activeSelf||Layer7.activeSelf)&&Childs[2].transform.renderer.material.color == Color.red)
 		{
 			Childs[2].SendMessage("OnMouseUp");
 		}
@@ -260,9 +261,10 @@ public class MainMenuMoga : MonoBehaviour
 							if (timer < 0f) {
 							if (HighScoresUI.activeSelf) {
 									HighScoresUI_BTN_NO.SendMessage ("OnMouseUp");
-							} else if(TimeAttackUI.activeSelf)
+							} else if(TimeAttackUI.activeSelf||TimeAttackLargeUI.activeSelf)
 							{
 								TimeAttackUI.SetActive(false);
+								TimeAttackLargeUI.SetActive(false);
 								Back.SetActive(true);
 								Layer7.SetActive(true);
 							}

@@ -106,7 +106,7 @@ public class AnimalControl : MonoBehaviour{
 				WaypointO=GameObject.Find(currentPath);
 				// Exact zero distance is needed to pick a new path at the end waypoint; a float
 				// position rarely matches exactly.
-				if (AnimalState=="running" && Vector3.Distance(transform.position,WaypointO.transform.Find("WaypointEnd").position)==0) {
+				if (AnimalState=="running" && WaypointO && Vector3.Distance(transform.position,WaypointO.transform.Find("WaypointEnd").position)==0) {
 					ChoosePath();
 				}else{
 					Quaternion rotation=Quaternion.LookRotation(Target.position - transform.position, Vector3.up);
@@ -134,7 +134,7 @@ public class AnimalControl : MonoBehaviour{
 	}
 	/// <summary>
 	/// Returns the three paths whose start is nearest the animal, closest first. With fewer than
-	/// three paths the result is null in the remaining slots.
+	/// three paths the furthest of them fills the remaining slots; with none all are null.
 	/// </summary>
 	public virtual GameObject[] getCloserPaths(){
 		GameObject[] CalcPos=null;
@@ -153,7 +153,7 @@ public class AnimalControl : MonoBehaviour{
 			{
 				// Matches sorted distances back to paths by exact float equality; if two paths are
 				// equally far the later one fills the slot.
-				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(DistanceFromAnimal[j],Vector3.Distance(((GameObject)PathName[k]).transform.position,transform.position))) {
+				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(DistanceFromAnimal[Math.Min(j,PathName.Length - 1)],Vector3.Distance(((GameObject)PathName[k]).transform.position,transform.position))) {
 					CalcPos[j]=(GameObject)PathName[k];
 				}
 			}
@@ -173,7 +173,7 @@ public class AnimalControl : MonoBehaviour{
 		int xd;
 		// Only re-paths when one of the three nearest path starts lies within 30 units; otherwise
 		// the current path is kept.
-		if ((Vector3.Distance(Path1.transform.position,transform.position)<=30) || (Vector3.Distance(Path2.transform.position,transform.position)<=30)||(Vector3.Distance(Path3.transform.position,transform.position)<=30)) {
+		if (Path1 && ((Vector3.Distance(Path1.transform.position,transform.position)<=30) || (Vector3.Distance(Path2.transform.position,transform.position)<=30)||(Vector3.Distance(Path3.transform.position,transform.position)<=30))) {
 			// A path's score is its start-to-hunter plus end-to-hunter distance; larger means the
 			// path keeps further from the hunter.
 			DistanceFromTarget[0]=(Vector3.Distance(Target.position,CPaths[0].transform.position) + Vector3.Distance(Target.position,CPaths[0].transform.FindChild("WaypointEnd").position));

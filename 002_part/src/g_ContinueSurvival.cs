@@ -65,10 +65,11 @@ public virtual void  OnGUI (){
 }
 
 /// <summary>
-/// Shown for about 3 seconds, counted in OnGUI calls, then the timer resets for the next error.
+/// Shown for about 3 seconds, counted in repaints, then the timer resets for the next error.
 /// </summary>
 public virtual void  DisplayError (){
-	ErrorTimer-=Time.deltaTime;
+	if(Event.current.type == EventType.Repaint)
+		ErrorTimer-=Time.deltaTime;
 	var sJustError = "No saved game found!";
 	
 	var text_rect = new Rect (orgx-80 - 160*ratiox, texty -40-140*ratioy , 250, 30);

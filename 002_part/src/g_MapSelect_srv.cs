@@ -134,7 +134,11 @@ public class g_MapSelect_srv : MonoBehaviour
             }
 
             // Tapping the level already loaded does nothing and charges nothing.
-            if (Application.loadedLevel == LevelToLoad) yield break;			
+            if (Application.loadedLevel == LevelToLoad)
+            {
+                GUI_Travel.guiTexture.texture = PageNo == 1 ? txGeneralP1 : txGeneralP2;
+                yield break;
+            }
             yield return new WaitForSeconds(0.2f);
 
             // Skins are deducted and the label updated before SaveData, which reads the count back
@@ -175,7 +179,11 @@ public class g_MapSelect_srv : MonoBehaviour
                 LevelToLoad = 6;
             }      
 
-            if (Application.loadedLevel == LevelToLoad) yield break;           
+            if (Application.loadedLevel == LevelToLoad)
+            {
+                GUI_Travel.guiTexture.texture = PageNo == 1 ? txGeneralP1 : txGeneralP2;
+                yield break;
+            }
 			yield return new WaitForSeconds(0.2f);
 
             if (Ammo_Pickup.SKINS >= (SkinCost))
@@ -291,13 +299,14 @@ public class g_MapSelect_srv : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs every OnGUI call, which can happen several times a frame, so the 3-second timer may run
-    /// down faster than real time.
+    /// Runs every OnGUI call, which can happen several times a frame, so the 3-second timer runs
+    /// down on the repaint alone.
     /// </summary>
     public void DisplayError()
     { 
 
-        ErrorTimer -= Time.deltaTime;
+        if (Event.current.type == EventType.Repaint)
+            ErrorTimer -= Time.deltaTime;
 
         string someLeve = "Insufficient Skins!";
 		// Centres a 250-wide label horizontally near the bottom, offset further by the resolution

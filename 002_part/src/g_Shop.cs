@@ -122,11 +122,12 @@ public virtual void  OnGUI (){
 }
 
 /// <summary>
-/// Called from OnGUI, which can run several times a frame, so the 3-second countdown can run faster
-/// than real time.
+/// Called from OnGUI, which can run several times a frame, so the 3-second countdown runs on the
+/// repaint alone.
 /// </summary>
 public virtual void  DisplayError (){
-	ErrorTimer-=Time.deltaTime;
+	if(Event.current.type == EventType.Repaint)
+		ErrorTimer-=Time.deltaTime;
 	var sJustError = "Insufficient Skins!";
 	
 	var text_rect = new Rect (orgx-125 - 250*ratiox, texty -40-140*ratioy , 250, 30);

@@ -100,6 +100,14 @@ namespace UnityEngine
 		internal static void Clear() { drawn.Clear(); GUILayout.pressed.Clear(); }
 	}
 
+	/// <summary>The event that OnGUI runs for: the host calls OnGUI once a frame, as its repaint.</summary>
+	public enum EventType { Repaint }
+	public class Event
+	{
+		public static readonly Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	public class GUILayoutOption { }
 	public static class GUILayout
 	{
