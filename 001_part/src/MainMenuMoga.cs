@@ -298,7 +298,7 @@ public class MainMenuMoga : MonoBehaviour
 	
 	void Update ()
 	{
-		if(MogaInput.GetControllerState() == 1 || DetectJoystics.isJoystic)
+		if(MogaInput.GetControllerState() == MogaState.kStateConnected || DetectJoystics.isJoystic)
 		 MogaUpdate ();
 		
 	}

@@ -37,7 +37,7 @@ public class MogaKeysRegister : MonoBehaviour
 			MogaInput.RegisterInputAxis("Vertical",1);
 			
 			
-			if(MogaInput.GetControllerState() == 1)
+			if(MogaInput.GetControllerState() == MogaState.kStateConnected)
 			{
 				MogaInput.RegisterInputAxis("LookHorizontal",11);
 				MogaInput.RegisterInputAxis("LookVertical",14);
@@ -56,7 +56,7 @@ public class MogaKeysRegister : MonoBehaviour
 	
 	void FixedUpdate () 
 	{
-		if(MogaInput.GetControllerState() == 1 && !AllocatedKeys || !AllocatedKeys && DetectJoystics.isJoystic)
+		if(MogaInput.GetControllerState() == MogaState.kStateConnected && !AllocatedKeys || !AllocatedKeys && DetectJoystics.isJoystic)
 		{
 			setKeys();
 			AllocatedKeys = true;

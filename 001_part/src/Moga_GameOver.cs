@@ -172,7 +172,7 @@ public class Moga_GameOver : MonoBehaviour
 	
 	void Update ()
     {
-		  if(MogaInput.GetControllerState() == 1 || DetectJoystics.isJoystic)  
+		  if(MogaInput.GetControllerState() == MogaState.kStateConnected || DetectJoystics.isJoystic)  
 		  MogaUpdate ();
 		
     }
