@@ -55,7 +55,7 @@ public virtual IEnumerator OnMouseUp (){
 		else if(gameObject.name=="t_TA_MapSel")
 		{
 		// The map size label is read while Layer7 still shows it.
-		bool Large = ((TextMesh)GameObject.Find("t_TA_MapSize").GetComponent(typeof(TextMesh))).text == "Map - Large";
+		bool Large = GameObject.Find("t_TA_MapSize").GetComponent<TextMesh>().text == "Map - Large";
 		Layer7.SetActive(false);
 		Back.SetActive(false);
 		if(Large)

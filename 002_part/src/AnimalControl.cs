@@ -153,8 +153,8 @@ public class AnimalControl : MonoBehaviour{
 			{
 				// Matches sorted distances back to paths by exact float equality; if two paths are
 				// equally far the later one fills the slot.
-				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(DistanceFromAnimal[Math.Min(j,PathName.Length - 1)],Vector3.Distance(((GameObject)PathName[k]).transform.position,transform.position))) {
-					CalcPos[j]=(GameObject)PathName[k];
+				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(DistanceFromAnimal[Math.Min(j,PathName.Length - 1)],Vector3.Distance(PathName[k].transform.position,transform.position))) {
+					CalcPos[j]=PathName[k];
 				}
 			}
 		}
@@ -192,9 +192,9 @@ public class AnimalControl : MonoBehaviour{
 			}
 			// Range01 is ordered by ascending score, so Path1 is the path furthest from the hunter
 			// and Path3 the nearest.
-			Path1=(GameObject)CPaths[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Range01[2])];
-			Path2=(GameObject)CPaths[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Range01[1])];
-			Path3=(GameObject)CPaths[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Range01[0])];
+			Path1=CPaths[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Range01[2])];
+			Path2=CPaths[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Range01[1])];
+			Path3=CPaths[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Range01[0])];
 			l=Boo.Lang.Runtime.RuntimeServices.UnboxInt32(DistanceFromTarget[2]);
 			sd=Boo.Lang.Runtime.RuntimeServices.UnboxInt32(DistanceFromTarget[1]);
 			xd=Boo.Lang.Runtime.RuntimeServices.UnboxInt32(DistanceFromTarget[0]);

@@ -13,10 +13,10 @@ public class g_Map_Size : MonoBehaviour {
 
 		// The label text is the only stored state; any other text matches neither branch and is
 		// left unchanged.
-		if (((TextMesh)GetComponent (typeof(TextMesh))).text == "Map - Large")
-			((TextMesh)GetComponent(typeof(TextMesh))).text = "Map - Small";
-		else if (((TextMesh)GetComponent (typeof(TextMesh))).text == "Map - Small")
-			((TextMesh)GetComponent(typeof(TextMesh))).text = "Map - Large";
+		if (GetComponent<TextMesh>().text == "Map - Large")
+			GetComponent<TextMesh>().text = "Map - Small";
+		else if (GetComponent<TextMesh>().text == "Map - Small")
+			GetComponent<TextMesh>().text = "Map - Large";
 		
 		renderer.material.color = Color.red;		
 		yield return new WaitForSeconds(0.3f);

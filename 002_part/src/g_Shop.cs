@@ -41,7 +41,7 @@ public virtual void  Start (){
 	if(Screen.width> 480 && Screen.height> 320){
 	ratiox = (Screen.width/480) * 0.2f;
 	ratioy = (Screen.height/320) * 0.2f;
-	CountDownStyle.fontSize= (int)40 + (int)(50*ratiox);
+	CountDownStyle.fontSize= 40 + (int)(50*ratiox);
 	}
 }
 
