@@ -16,15 +16,13 @@ public class AmmoCount : MonoBehaviour{
 	public bool isAmmoGUI;
 	public virtual void Awake(){
 		if ((Screen.width>480 && Screen.height>320)) {
-			float _x;
 			 // Screen.width / 480 is integer division, so widths 481..959 give a factor of 0.2 and
 			 // a font size of 27.
-			 _x=((Screen.width / 480) * 0.2f);
-			gameObject.guiText.fontSize=(int)(22 + (25f * _x));
+			float ratiox=((Screen.width / 480) * 0.2f);
+			gameObject.guiText.fontSize=(int)(22 + (25f * ratiox));
 		}
 		// Shows the static ammo count at load, then zeros the per-session statistics.
-		int BULLET_AMMO=Ammo_Pickup.BULLET_AMMO;
-		GetComponent<GUIText>().text=BULLET_AMMO.ToString();
+		GetComponent<GUIText>().text=Ammo_Pickup.BULLET_AMMO.ToString();
 		TA_Score=0;
 		TotalShoots=0;
 		AnimalsKilled=0;

@@ -93,7 +93,6 @@ public class AnimalControl : MonoBehaviour{
 		ShootRunning=true;
 	}
 	public virtual void FixedUpdate(){
-		bool x=true;
 		// Inside LongRange the animal turns to face the hunter; inside ShortRange it also starts
 		// running if not already.
 		if ((Target && inRannge(0) && AnimalState!="death")) {
@@ -102,8 +101,7 @@ public class AnimalControl : MonoBehaviour{
 				AnimalState="running";
 				gameObject.SendMessage("StartMove");
 			}else{
-				GameObject WaypointO=null;
-				WaypointO=GameObject.Find(currentPath);
+				GameObject WaypointO=GameObject.Find(currentPath);
 				// Exact zero distance is needed to pick a new path at the end waypoint; a float
 				// position rarely matches exactly.
 				if (AnimalState=="running" && WaypointO && Vector3.Distance(transform.position,WaypointO.transform.Find("WaypointEnd").position)==0) {
@@ -116,7 +114,7 @@ public class AnimalControl : MonoBehaviour{
 		}else if ((Target && !inRannge(0) && AnimalState!="death") && AnimalState!="idle" && !ShootRunning) {
 			AnimalState="idle";
 			gameObject.SendMessage("Stop");
-		}else if ((Target && !(Vector3.Distance(transform.position,PosDuringShoot)<=ShortRange) && AnimalState!="death") && AnimalState!="idle" && ShootRunning==x) {
+		}else if ((Target && !(Vector3.Distance(transform.position,PosDuringShoot)<=ShortRange) && AnimalState!="death") && AnimalState!="idle" && ShootRunning) {
 			AnimalState="idle";
 			gameObject.SendMessage("Stop");
 			ShootRunning=false;
@@ -137,14 +135,11 @@ public class AnimalControl : MonoBehaviour{
 	/// three paths the furthest of them fills the remaining slots; with none all are null.
 	/// </summary>
 	public virtual GameObject[] getCloserPaths(){
-		GameObject[] CalcPos=null;
-		CalcPos=new GameObject[3];
+		GameObject[] CalcPos=new GameObject[3];
 		UnityScript.Lang.Array DistanceFromAnimal=new UnityScript.Lang.Array();
 		for(int Waypoint=0; Waypoint<PathName.Length; Waypoint++)
 		{
-			GameObject PathPoint=null;
-			PathPoint=(GameObject)PathName[Waypoint];
-			DistanceFromAnimal[Waypoint]=Vector3.Distance(PathPoint.transform.position,transform.position);
+			DistanceFromAnimal[Waypoint]=Vector3.Distance(PathName[Waypoint].transform.position,transform.position);
 		}
 		DistanceFromAnimal.sort();
 		for(int j=0; j<3; j++)
@@ -161,10 +156,9 @@ public class AnimalControl : MonoBehaviour{
 		return CalcPos;
 	}
 	public virtual void ChoosePath(){
-		GameObject[] CPaths=null;
 		UnityScript.Lang.Array DistanceFromTarget=new UnityScript.Lang.Array();
 		UnityScript.Lang.Array Range01=new UnityScript.Lang.Array();
-		CPaths=getCloserPaths();
+		GameObject[] CPaths=getCloserPaths();
 		GameObject Path1=CPaths[0];
 		GameObject Path2=CPaths[1];
 		GameObject Path3=CPaths[2];
@@ -182,8 +176,7 @@ public class AnimalControl : MonoBehaviour{
 			DistanceFromTarget.Sort();
 			for(l=0; l<3; l++)
 			{
-				int M;
-				for(M=0; M<3; M++)
+				for(int M=0; M<3; M++)
 				{
 					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(DistanceFromTarget[l],(Vector3.Distance(Target.position,CPaths[M].transform.position) + Vector3.Distance(Target.position,CPaths[M].transform.FindChild("WaypointEnd").position)))) {
 						Range01[l]=M;
@@ -204,9 +197,7 @@ public class AnimalControl : MonoBehaviour{
 			int dfp13=l - xd;
 			int dfp23=sd - xd;
 			if ((dfp13>(l / 5) && dfp23>(sd / 5))) {
-				int ITEM=UnityEngine.Random.Range(0,2);
-				int branch;
-				branch=ITEM;
+				int branch=UnityEngine.Random.Range(0,2);
 				if (branch==0) {
 					gameObject.SendMessage("SetPath",WaypointManager.Paths[Path1.name]);
 					currentPath=Path1.name;
@@ -234,13 +225,7 @@ public class AnimalControl : MonoBehaviour{
 		}else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(RangeMode,1)) {
 			MixRannge=ShortRange;
 		}
-		bool result;
-		if (Vector3.Distance(transform.position,Target.position)<=MixRannge) {
-			result=true;
-		}else{
-			result=false;
-		}
-		return result;
+		return Vector3.Distance(transform.position,Target.position)<=MixRannge;
 	}
 	public virtual void OnCollisionEnter(Collision theCollision){
 		if (theCollision.gameObject.tag=="bullet" && AnimalState!="death") {
@@ -306,13 +291,11 @@ public class AnimalControl : MonoBehaviour{
 			}
 			GameObject.Find("Highscores").SendMessage("ach_UnlockHunterLevel");
 			if (cGameData.cCurentMode=="TimeAttack") {
-				int g_TA_Bullets;
-				float AddBullets;
-				AddBullets=(100/BulletCount);
+				float AddBullets=(100/BulletCount);
 				if (gameObject.name=="rabbit(Clone)") {
 					AddBullets=AddBullets * 2;
 				}
-				g_TA_Bullets=UnityBuiltins.parseInt(GameObject.Find("g_AmmoText").GetComponent<GUIText>().text);
+				int g_TA_Bullets=UnityBuiltins.parseInt(GameObject.Find("g_AmmoText").GetComponent<GUIText>().text);
 				GameObject.Find("g_AmmoText").GetComponent<GUIText>().text=(g_TA_Bullets + AddBullets).ToString();
 			}
 			Target.SendMessage("ResetTA_Bullets");
@@ -325,15 +308,12 @@ public class AnimalControl : MonoBehaviour{
 	/// "animal".
 	/// </summary>
 	public virtual GameObject FindClosestAnimal(GameObject SpawnP){
-		GameObject[] gos=null;
-		gos=GameObject.FindGameObjectsWithTag("animal");
+		GameObject[] gos=GameObject.FindGameObjectsWithTag("animal");
 		GameObject closest=null;
 		float distance=float.PositiveInfinity;
 		Vector3 position=SpawnP.transform.position;
-		GameObject[] gos2=gos;
-		for(int index=0, count=gos2.Length; index<count; index++)
+		foreach(GameObject animal in gos)
 		{
-			GameObject animal=gos2[index];
 			Vector3 diff=animal.transform.position - position;
 			float curDistance=diff.sqrMagnitude;
 			if (!(curDistance>=distance)) {

@@ -53,9 +53,7 @@ public class MenuItem : MonoBehaviour {
 	/// does nothing.
 	/// </summary>
 	public virtual void  MenuSelect ( object index  ){
-		var _switch1 = index;
-		
-		if (System.Object.Equals(_switch1, 1)){
+		if (System.Object.Equals(index, 1)){
 			
 			Settings.SetActive(false);
 			Survival.SetActive(true);
@@ -64,14 +62,14 @@ public class MenuItem : MonoBehaviour {
 			Back.SetActive(true);		
 		}
 		
-		else if (System.Object.Equals(_switch1, 2)){
+		else if (System.Object.Equals(index, 2)){
 			MapSelection.SetActive(true);
 			gameObject.renderer.material.color = Color.white;
 		}
-		else if (System.Object.Equals(_switch1, 3)){
+		else if (System.Object.Equals(index, 3)){
 
 		}
-		else if (System.Object.Equals(_switch1, 4)){
+		else if (System.Object.Equals(index, 4)){
 			// Back checks which submenu is open: the mode list, then settings, and finally the top
 			// level, where it quits the application.
 			if(Survival.active){
@@ -98,7 +96,7 @@ public class MenuItem : MonoBehaviour {
 				Application.Quit();
 				}
 		}
-		else if (System.Object.Equals(_switch1, 5)){
+		else if (System.Object.Equals(index, 5)){
 			// Settings replaces the main entries with the difficulty and shadow options and shows
 			// Back.
 			gameObject.SetActive(false);

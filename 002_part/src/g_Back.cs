@@ -39,8 +39,7 @@ public virtual IEnumerator OnMouseUp (){
 		QuitMenu.SetActive(true);
 		
 		
-		var Menu_Wall = GameObject.Find ("Menu Wall");
-		Menu_Wall.SendMessage("ShowExitAds");
+		GameObject.Find ("Menu Wall").SendMessage("ShowExitAds");
 		}
 		else if(Layer4.active)
 		{

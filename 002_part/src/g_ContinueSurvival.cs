@@ -48,8 +48,7 @@ public virtual void  OnMouseUp (){
 		cGameData.cSkinsCount = PlayerPrefs.GetInt("SkinsCount");
 		
 		
-		var MusicScr = GameObject.Find("Menu Wall");
-		MusicScr.SendMessage("CloseBanners");
+		GameObject.Find("Menu Wall").SendMessage("CloseBanners");
 		
 		// The load takes effect after this frame, so the loading screen is still shown.
 		Application.LoadLevel(PlayerPrefs.GetInt("CurentScene"));

@@ -29,8 +29,7 @@ public virtual void  nVidiaHowToPlayUI (){
 }
 
 public virtual void Start (){
-	var cUnityFlurry = GameObject.Find("Flurry");
-	cUnityFlurry.SendMessage("FlurryLog",cGameData.cCurentMode + " - " + Application.loadedLevelName);
+	GameObject.Find("Flurry").SendMessage("FlurryLog",cGameData.cCurentMode + " - " + Application.loadedLevelName);
 	this.gameObject.guiTexture.texture = texureHowTo;
 	// A continued survival run skips the how-to screen: the mobile controller starts active and
 	// this object hides itself before loading the saved values.
@@ -55,8 +54,7 @@ public virtual void  setDataValues (){
 	// The static SKINS count is the one the shop spends from, so it must be seeded before the shop
 	// is used.
 	Ammo_Pickup.SKINS = cGameData.cSkinsCount;
-	var cSkinsCount = GameObject.Find("g_SkinsText");
-	cSkinsCount.guiText.text = Ammo_Pickup.SKINS.ToString();
+	GameObject.Find("g_SkinsText").guiText.text = Ammo_Pickup.SKINS.ToString();
 	ControlerMobile.SendMessage("SetAmmoCount",cGameData.cAmmoCount);
 	ControlerMobile.SendMessage("setGameMode",cGameData.cCurentMode);
 	// Only non-survival modes show the timer.

@@ -68,8 +68,7 @@ public virtual IEnumerator OnMouseUp (){
 		if(Ammo_Pickup.SKINS >= 1){
 			PC_Controller.audio.Play();
 			Ammo_Pickup.SKINS -=1;
-			var GUI_skins_text = GameObject.Find ("g_SkinsText");
-			GUI_skins_text.guiText.text = Ammo_Pickup.SKINS.ToString();
+			GameObject.Find ("g_SkinsText").guiText.text = Ammo_Pickup.SKINS.ToString();
 			// The ammo count lives only in the g_AmmoText label here; int.Parse throws if that
 			// text is not a plain integer.
 			int CurrentAmmo = int.Parse(GUI_Ammo_text.guiText.text);
@@ -87,8 +86,7 @@ public virtual IEnumerator OnMouseUp (){
 		// setTimer is sent to it.
 		if(Ammo_Pickup.SKINS >= 7){
 			Ammo_Pickup.SKINS -=7;
-			var GUI_skins_text = GameObject.Find ("g_SkinsText");
-			GUI_skins_text.guiText.text = Ammo_Pickup.SKINS.ToString();
+			GameObject.Find ("g_SkinsText").guiText.text = Ammo_Pickup.SKINS.ToString();
 			DoubleSkins.SetActive(true);
 			DoubleSkins.SendMessage("setTimer",60f);
 			PC_Controller.audio.Play();
@@ -103,8 +101,7 @@ public virtual IEnumerator OnMouseUp (){
 		// Five skins buy 60 seconds of unlimited bullets.
 		if(Ammo_Pickup.SKINS >= 5){
 			Ammo_Pickup.SKINS -=5;
-			var GUI_skins_text = GameObject.Find ("g_SkinsText");
-			GUI_skins_text.guiText.text = Ammo_Pickup.SKINS.ToString();
+			GameObject.Find ("g_SkinsText").guiText.text = Ammo_Pickup.SKINS.ToString();
 			UnlimitedBulets.SetActive(true);
 			UnlimitedBulets.SendMessage("setTimer",60f);
 			PC_Controller.audio.Play();

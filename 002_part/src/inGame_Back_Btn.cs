@@ -34,8 +34,7 @@ public virtual void  setShopChanges (){
 	
 	// Ammo bought in the shop exists only in the label text, so it is pushed to the controller
 	// when the menu closes.
-	var CurrentAmmoGUIObject  = GameObject.Find("g_AmmoText");
-	int  CurrentAmmo = int.Parse(CurrentAmmoGUIObject.guiText.text);
+	int  CurrentAmmo = int.Parse(GameObject.Find("g_AmmoText").guiText.text);
 	MobileController.SendMessage("BuyAmmo", CurrentAmmo);
 }
 

@@ -31,10 +31,8 @@ public virtual void  OnMouseUp (){
 
 public virtual void  SaveData (){
 	cGameData.cCurentScene = Application.loadedLevel;
-	var cSkinsCount  = GameObject.Find("g_SkinsText");
-	cGameData.cSkinsCount = int.Parse(cSkinsCount.guiText.text);
-	var cAmmoCount  = GameObject.Find("g_AmmoText");
-	cGameData.cAmmoCount = int.Parse(cAmmoCount.guiText.text);
+	cGameData.cSkinsCount = int.Parse(GameObject.Find("g_SkinsText").guiText.text);
+	cGameData.cAmmoCount = int.Parse(GameObject.Find("g_AmmoText").guiText.text);
 	
 	// A CurentScene above zero is what the Continue button treats as a saved game.
 	PlayerPrefs.SetInt("CurentScene", cGameData.cCurentScene);
