@@ -11,7 +11,7 @@ public class Moga_Shop : MonoBehaviour {
 	/// Frame 1 is Back, 2 Buy Bullets, 3 Double Skins, 4 Unlimited Bullets. Frame 0 presses
 	/// nothing.
 	/// </summary>
-	private void PressTimeAttackBtn()
+	private void PressShopBtn()
 	{  
 		if(ShopUI.guiTexture.texture == ShopTexure[2])
 		{
@@ -39,7 +39,7 @@ public class Moga_Shop : MonoBehaviour {
 		{
 		  if(timer<0)
 		  {
-			PressTimeAttackBtn();	
+			PressShopBtn();	
 			timer=0.2f;
 		  }
 		}		
@@ -56,7 +56,7 @@ public class Moga_Shop : MonoBehaviour {
 		{
 			if(timer<0)
 		    {
-				SelectTimeAttack();
+				SelectShopBtn();
 				timer=0.2f;
 			}
 		}
@@ -73,7 +73,7 @@ public class Moga_Shop : MonoBehaviour {
 	/// Reads the stick again instead of taking it as a parameter. Up (+1) walks 0→2→4→3→1→0, and
 	/// down (-1) walks it in reverse.
 	/// </summary>
-	void SelectTimeAttack()
+	void SelectShopBtn()
 	{  
 		if(ShopUI.guiTexture.texture == ShopTexure[0] )
 		{

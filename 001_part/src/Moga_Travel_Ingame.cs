@@ -20,7 +20,7 @@ public class Moga_Travel_Ingame : MonoBehaviour {
     /// Most buttons have two frames: 5 and 11 are Lake, 8 and 10 Rocky, 2 and 3 Back, 6 and 7 More.
     /// Canyon (9) and Forest (4) have one frame each. Frames 0 and 1 press nothing.
     /// </summary>
-    private void PressTimeAttackBtn()
+    private void PressTravelBtn()
     {
 
         if (TimeAttack.guiTexture.texture == TimeAttackTexure[5] || TimeAttack.guiTexture.texture == TimeAttackTexure[11])
@@ -57,7 +57,7 @@ public class Moga_Travel_Ingame : MonoBehaviour {
         {
             if (timer < 0)
             {
-                PressTimeAttackBtn();
+                PressTravelBtn();
                 timer = 0.2f;
             }
         }
@@ -74,7 +74,7 @@ public class Moga_Travel_Ingame : MonoBehaviour {
         {
             if (timer < 0)
             {
-                SelectTimeAttack();
+                SelectTravelBtn();
                 timer = 0.2f;
             }
         }
@@ -94,9 +94,9 @@ public class Moga_Travel_Ingame : MonoBehaviour {
     /// The second goes 1→11→10→3→7→1 on up and in reverse on down. The second ring has no Canyon or
     /// Forest frame, so those buttons can't be reached from it. Which ring is in use depends only
     /// on the texture TimeAttack starts with. Adding a frame means linking it into one ring in both
-    /// directions and mapping it in PressTimeAttackBtn.
+    /// directions and mapping it in PressTravelBtn.
     /// </summary>
-    void SelectTimeAttack()
+    void SelectTravelBtn()
     {
         if (TimeAttack.guiTexture.texture == TimeAttackTexure[0])
         {

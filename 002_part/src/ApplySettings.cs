@@ -8,9 +8,9 @@ public class ApplySettings : MonoBehaviour{
 	public virtual void Start(){
 		int TextureQ=PlayerPrefs.GetInt("cTexureQuality");
 		int Quality=PlayerPrefs.GetInt("cQuality");
-		int g_Sensitivity=PlayerPrefs.GetInt("cSensitivity");
-		if (((g_Sensitivity<=0.0) || (g_Sensitivity>=11.0))) {
-			g_Sensitivity=3;
+		int Sensitivity=PlayerPrefs.GetInt("cSensitivity");
+		if (((Sensitivity<=0.0) || (Sensitivity>=11.0))) {
+			Sensitivity=3;
 			PlayerPrefs.SetInt("cSensitivity",3);
 		}
 		// Valid texture quality is 1 or 2; anything else becomes 2, which is then used as

@@ -308,10 +308,10 @@ public class g_MapSelect_srv : MonoBehaviour
         if (Event.current.type == EventType.Repaint)
             ErrorTimer -= Time.deltaTime;
 
-        string someLeve = "Insufficient Skins!";
+        string sJustError = "Insufficient Skins!";
 		// Centres a 250-wide label horizontally near the bottom, offset further by the resolution
 		// ratios, which stay zero on small screens.
-		GUI.Label(new Rect(((orgx - 125) - (250 * ratiox)), ((texty - 40) - (140 * ratioy)), 250, 30), someLeve, CountDownStyle);
+		GUI.Label(new Rect(((orgx - 125) - (250 * ratiox)), ((texty - 40) - (140 * ratioy)), 250, 30), sJustError, CountDownStyle);
 
         if (ErrorTimer < 0) {
             Travel_Error = false;
