@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Timers;
-using System;
 
 [System.Serializable]
 public class AmmoCount : MonoBehaviour{

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Timers;
 using UnityScript.Lang;
 using System;
 

@@ -1,7 +1,4 @@
 using UnityEngine;
-using System.Timers;
-using UnityScript.Lang;
-using System;
 
 [System.Serializable]
 public class ApplySettings : MonoBehaviour{

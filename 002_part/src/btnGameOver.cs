@@ -1,10 +1,5 @@
-using System;
 using UnityEngine;
-using Boo.Lang;
 using System.Collections;
-using System.Collections.Generic;
-using System.Timers;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class btnGameOver : MonoBehaviour
