@@ -7,7 +7,7 @@ public class LevelTests : Play
 	static GUIControler Controller() { return Get("mobile FPS").GetComponent<GUIControler>(); }
 
 	[Fact]
-	public void J12_ObjectivesThenPlayWithTheModesAmmo()
+	public void ObjectivesThenPlayWithTheModesAmmo()
 	{
 		Start();
 		Go("btn_No", "t_PlayGame", "t_NewGame", "t_TimeAttack", "t_TA_MapSel", "btn_Forest", "wait:1");
@@ -21,7 +21,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J12_AJoystickGetsItsOwnHowToPageAndAPressesOn()
+	public void AJoystickGetsItsOwnHowToPageAndAPressesOn()
 	{
 		Input.joystickNames = new[] { "Gamepad" };
 		Start();
@@ -33,7 +33,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J13_CountdownRunsOnlyInPlayAndEndsTheGame()
+	public void CountdownRunsOnlyInPlayAndEndsTheGame()
 	{
 		cGameData.cTimeAttackTime = 90;
 		Start();
@@ -45,7 +45,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J14_TimeAttackGameOverPublishesTheScoreAndReplays()
+	public void TimeAttackGameOverPublishesTheScoreAndReplays()
 	{
 		cGameData.cTimeAttackTime = 2;
 		TimeAttack("msg:g_AmmoText.incTotalShoots", "msg:g_AmmoText.incTotalShoots", "msg:rabbit(Clone).BulletHit:2", "wait:3");
@@ -60,7 +60,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J14_SurvivalGameOverResetsTheSaveAndGoesToTheMenu()
+	public void SurvivalGameOverResetsTheSaveAndGoesToTheMenu()
 	{
 		Survival("msg:g_GameOver.GameOverTitleScreen");
 		Assert.Equal("texureSRVL", Texture("g_GameOver"));
@@ -71,7 +71,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J14_ControllerWalksTheGameOverButtons()
+	public void ControllerWalksTheGameOverButtons()
 	{
 		cGameData.cTimeAttackTime = 1;
 		TimeAttack("wait:2", "moga:down");
@@ -84,7 +84,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J15_InGameMenuQuitSavesTheSurvivalRun()
+	public void InGameMenuQuitSavesTheSurvivalRun()
 	{
 		Survival("btn_InGameMenu");
 		Assert.True(Shown("g_InGameMenu") && !Shown("mobile FPS"));
@@ -100,14 +100,14 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J15_TimeAttackRefusesShopAndTravel()
+	public void TimeAttackRefusesShopAndTravel()
 	{
 		TimeAttack("btn_InGameMenu", "btn_Shop", "btn_Travel");
 		Assert.True(Shown("g_InGameMenu") && !Shown("g_Shop") && !Shown("g_Travel"));
 	}
 
 	[Fact]
-	public void J15_ControllerOpensTheMenuAndPicksTravel()
+	public void ControllerOpensTheMenuAndPicksTravel()
 	{
 		Survival("msg:mobile FPS.MogaUpdate:1");
 		Assert.True(Shown("g_InGameMenu"));
@@ -118,7 +118,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J16_ShopSpendsSkins()
+	public void ShopSpendsSkins()
 	{
 		Survival();
 		Ammo_Pickup.SKINS = 13;
@@ -137,7 +137,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J16_PowerTimerPausesWhileTheMenuIsOpen()
+	public void PowerTimerPausesWhileTheMenuIsOpen()
 	{
 		Survival();
 		Ammo_Pickup.SKINS = 5;
@@ -146,7 +146,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J16_ControllerWalksTheShopBothWays()
+	public void ControllerWalksTheShopBothWays()
 	{
 		Survival("btn_InGameMenu", "btn_Shop");
 		string[] up = { "txBuyBullets", "txUnlimitedBullets", "txDoubleSkins", "txBack", "txGeneral" };
@@ -165,7 +165,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J17_TravelPaysSkinsAndLoadsTheLevel()
+	public void TravelPaysSkinsAndLoadsTheLevel()
 	{
 		Survival();
 		Ammo_Pickup.SKINS = 30;
@@ -183,7 +183,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J17_SecondPageAndController()
+	public void SecondPageAndController()
 	{
 		Survival();
 		Ammo_Pickup.SKINS = 50;
@@ -196,7 +196,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J18_KillAndPickUpGiveAmmoAndSkins()
+	public void KillAndPickUpGiveAmmoAndSkins()
 	{
 		TimeAttack("msg:rabbit(Clone).BulletHit:1");
 		GameObject rabbit = Get("rabbit(Clone)");
@@ -212,7 +212,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J18_DoubleSkinsAddTwo()
+	public void DoubleSkinsAddTwo()
 	{
 		Survival();
 		Ammo_Pickup.SKINS = 7;
@@ -222,7 +222,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J18_AnimalFleesFromANearHunterAlongAFarPath()
+	public void AnimalFleesFromANearHunterAlongAFarPath()
 	{
 		TimeAttack();
 		GameObject deer = Get("deer(Clone)");
@@ -235,7 +235,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J18_AnimalWithNoPathNearTurnsToTheHunterAndOneWithTwoPathsFlees()
+	public void AnimalWithNoPathNearTurnsToTheHunterAndOneWithTwoPathsFlees()
 	{
 		TimeAttack();
 		GameObject rabbit = Get("rabbit(Clone)");
@@ -252,7 +252,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J18_DeadAnimalGoesAfter45SecondsAndIsReplaced()
+	public void DeadAnimalGoesAfter45SecondsAndIsReplaced()
 	{
 		Survival("msg:deer(Clone).BulletHit:1");
 		GameObject deer = Get("deer(Clone)");
@@ -265,7 +265,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J18_FarIdleAnimalsAreRemovedOnlyOnLargeMaps()
+	public void FarIdleAnimalsAreRemovedOnlyOnLargeMaps()
 	{
 		Survival();
 		Get("mobile FPS").transform.position = new Vector3(0, 0, -200);
@@ -281,7 +281,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J19_Scope()
+	public void ScopeShowsAndHides()
 	{
 		Survival("msg:mobile FPS.ShowScope");
 		Assert.True(Shown("g_Scope"));
@@ -290,7 +290,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J20_DragSpinsTheModelUntilItStops()
+	public void DragSpinsTheModelUntilItStops()
 	{
 		Start();
 		Transform model = Get("Model").transform;
@@ -304,7 +304,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void J21_DebugPanelShootsTheFoundAnimals()
+	public void DebugPanelShootsTheFoundAnimals()
 	{
 		Survival("gui:Shoot2");
 		var respawns = Get("g_Debug").GetComponent<debugsc>().respawns;

@@ -4,7 +4,7 @@ using Xunit;
 public class MenuTests : Play
 {
 	[Fact]
-	public void J01_ForwardStepsAreUndoneByBack()
+	public void ForwardStepsAreUndoneByBack()
 	{
 		Start();
 		Go("btn_No", "t_PlayGame");
@@ -22,7 +22,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J01_MapSelectionOpensThePanelOfTheChosenSize()
+	public void MapSelectionOpensThePanelOfTheChosenSize()
 	{
 		Start();
 		Go("btn_No", "t_PlayGame", "t_NewGame", "t_TimeAttack", "t_TA_MapSel");
@@ -32,7 +32,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J01_BackOnTheTopLayerOpensTheQuitMenu()
+	public void BackOnTheTopLayerOpensTheQuitMenu()
 	{
 		Start();
 		Go("btn_No", "Exit");
@@ -46,7 +46,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J02_FlatMenu()
+	public void FlatMenu()
 	{
 		Scenes.Register(flat: true);
 		Start();
@@ -66,7 +66,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J03_NewSurvival()
+	public void NewSurvival()
 	{
 		Start();
 		Go("btn_No", "t_PlayGame", "t_NewGame", "t_Survival");
@@ -76,7 +76,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J04_ContinueWithoutASaveShowsAnErrorForThreeSeconds()
+	public void ContinueWithoutASaveShowsAnErrorForThreeSeconds()
 	{
 		Start();
 		Go("btn_No", "t_PlayGame", "t_Continue");
@@ -87,7 +87,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J04_ContinueLoadsTheSavedRunAndSkipsTheObjectives()
+	public void ContinueLoadsTheSavedRunAndSkipsTheObjectives()
 	{
 		PlayerPrefs.SetInt("CurentScene", 3);
 		PlayerPrefs.SetInt("AmmoCount", 20);
@@ -101,7 +101,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J05_TimeAttackOptions()
+	public void TimeAttackOptions()
 	{
 		Start();
 		Go("btn_No", "t_PlayGame", "t_NewGame", "t_TimeAttack", "t_TA_MapSize");
@@ -115,7 +115,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J06_SmallAndLargeMaps()
+	public void SmallAndLargeMaps()
 	{
 		Start();
 		Go("btn_No", "t_PlayGame", "t_NewGame", "t_TimeAttack", "t_TA_MapSel", "btn_Highscores");
@@ -128,7 +128,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J07_SettingsCycleAndSave()
+	public void SettingsCycleAndSave()
 	{
 		Start();
 		Go("btn_No", "t_Settings", "t_Controls", "t_Sensitivity");
@@ -140,7 +140,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J07_ApplySettingsResetsEachValueOutOfItsOwnRange()
+	public void ApplySettingsResetsEachValueOutOfItsOwnRange()
 	{
 		PlayerPrefs.SetInt("cTexureQuality", 1);
 		PlayerPrefs.SetInt("cSensitivity", 12);
@@ -155,7 +155,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J08_MoreGamesOpensTheStore()
+	public void MoreGamesOpensTheStore()
 	{
 		Start();
 		Go("btn_No", "t_MoreGames");
@@ -163,7 +163,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J09_SignInPromptHidesTheMenuUntilAnswered()
+	public void SignInPromptHidesTheMenuUntilAnswered()
 	{
 		Start();
 		Assert.False(Shown("MainGui"));
@@ -173,7 +173,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J10_OfferwallAndAnalyticsAtTheMenu()
+	public void OfferwallAndAnalyticsAtTheMenu()
 	{
 		PlayerPrefs.SetInt("cMainMenu_Ads", 1);
 		Start();
@@ -183,7 +183,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J11_StickAndButtonsDriveTheMenu()
+	public void StickAndButtonsDriveTheMenu()
 	{
 		Start();
 		Go("btn_No", "t_PlayGame", "moga:A", "moga:B", "moga:A", "moga:down");
@@ -202,7 +202,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void J11_StickCyclesTheMapPanelAndALoadsTheMap()
+	public void StickCyclesTheMapPanelAndALoadsTheMap()
 	{
 		Start();
 		Go("btn_No", "t_PlayGame", "t_NewGame", "t_TimeAttack", "t_TA_MapSel", "moga:up", "moga:up");
