@@ -20,7 +20,7 @@ public class g_MapSelect_srv : MonoBehaviour
     public GUIStyle CountDownStyle;
 
     private bool Travel_Error;
-    private float ErrorTimer;
+    private float ErrorTimer = 3f;
 
 
     public Texture2D txGeneralP1;
@@ -40,11 +40,6 @@ public class g_MapSelect_srv : MonoBehaviour
     public Texture2D txSavanna;
     public Texture2D txRiver;
        
-    public g_MapSelect_srv () 
-    {
-        ErrorTimer = 3f; 
-    }
-
 	public void Start () 
     { 
         Travel_Error = false;
